@@ -54,8 +54,8 @@ namespace DRCL
 
 		public void DisConnect()
 		{
-			// The handle is not reset here, so later calls still pass the old value.
 			RCLDisConnect(FAtl);
+			FAtl=0;
 		}
 
 		public string GetQueryData(string sql,string usr,string pswd)

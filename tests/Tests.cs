@@ -25,4 +25,13 @@ public class AtlDRCLTests
 
 	[Fact]
 	public void ExecuteXMLRunsItsText() => Assert.Contains("<n>42</n>", Connected().ExecuteXML("<q>select 6 * 7 as n</q>"));
+
+	[Fact]
+	public void DisConnectLeavesNoConnection()
+	{
+		var first = Connected();
+		first.DisConnect();
+		Connected();
+		Assert.Equal("no connection", first.GetQueryData("select 1", "rcl", "rcl"));
+	}
 }
